@@ -1,7 +1,6 @@
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 
 // The start: does the engine's part for scene "MainMenu" and plays the commands read from standard
 // input, one a line, printing after each one line of what a player would see.
@@ -28,7 +27,7 @@ public static class Start
 		MainGame game = MainGame.Instan_mainGame;
 		float seconds = 0;
 		bool timed = words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
-		switch (string.Join(" ", words.Take(timed ? 1 : 3)))
+		switch (timed ? words[0] : string.Join(" ", words))
 		{
 			case "play": game.IsGamePlays(); break;
 			case "sound": Find<SoundManger>().SoundManager(); break;
@@ -36,12 +35,12 @@ public static class Start
 			case "rate": game.rateGame(); break;
 			case "exit": game.ExitGame(); break;
 			case "escape": Input.escape = true; break;
-			case "tap": Touch(TouchPhase.Began, 0, 0); break;
+			case "tap": Press(TouchPhase.Began, 0, 0); break;
 			case "hold":
-				Touch(TouchPhase.Began, 0, 0);
+				Press(TouchPhase.Began, 0, 0);
 				for (float t = 0; t < seconds; t += Time.deltaTime)
 				{
-					Touch(TouchPhase.Stationary, 0, 0);
+					Press(TouchPhase.Stationary, 0, 0);
 				}
 				break;
 			case "swipe right": Swipe(Screen.width / 3f, 0); return Line();
@@ -65,7 +64,7 @@ public static class Start
 		// A press ends with its release; every command takes at least one frame.
 		if (words[0] == "tap" || words[0] == "hold")
 		{
-			Touch(TouchPhase.Ended, 0, 0);
+			Press(TouchPhase.Ended, 0, 0);
 		}
 		Engine.Frame();
 		return Line();
@@ -74,20 +73,20 @@ public static class Start
 	// A touch from the middle of the screen moving by (dx, dy) pixels.
 	public static void Swipe(float dx, float dy)
 	{
-		Touch(TouchPhase.Began, 0, 0);
-		Touch(TouchPhase.Moved, dx, dy);
-		Touch(TouchPhase.Ended, dx, dy);
+		Press(TouchPhase.Began, 0, 0);
+		Press(TouchPhase.Moved, dx, dy);
+		Press(TouchPhase.Ended, dx, dy);
 	}
-	public static void Wait(float seconds)
+	static void Wait(float seconds)
 	{
 		for (float t = 0; t < seconds; t += Time.deltaTime)
 		{
 			Engine.Frame();
 		}
 	}
-	static void Touch(TouchPhase phase, float dx, float dy)
+	static void Press(TouchPhase phase, float dx, float dy)
 	{
-		Input.touches = new[] { new UnityEngine.Touch { phase = phase, position = new Vector2(Screen.width / 2f + dx, Screen.height / 2f + dy) } };
+		Input.touches = new[] { new Touch { phase = phase, position = new Vector2(Screen.width / 2f + dx, Screen.height / 2f + dy) } };
 		Engine.Frame();
 	}
 	public static T Find<T>() => Engine.Scene.Select(o => o.GetComponent<T>()).First(c => c != null);
