@@ -34,7 +34,13 @@ public static class Start
 			case "restart": game.ReloadGame(); break;
 			case "rate": game.rateGame(); break;
 			case "exit": game.ExitGame(); break;
-			case "escape": Input.escape = true; break;
+			case "escape":
+				for (float t = 0; t <= seconds; t += Time.deltaTime)
+				{
+					Input.escape = true;
+					Engine.Frame();
+				}
+				break;
 			case "tap": Press(TouchPhase.Began, 0, 0); break;
 			case "hold":
 				Press(TouchPhase.Began, 0, 0);

@@ -15,7 +15,7 @@ public class MainCamera : MonoBehaviour
 			{
 				// Pans right on its own until it catches up with the player, then hands over to
 				// following and shows the touch-to-play prompt once.
-				transform.Translate(Vector3.right * 1.5f * Time.fixedDeltaTime , Space.World);
+				transform.Translate(Vector3.right * 1.5f * Time.deltaTime , Space.World);
 				if(transform.position.x > Players.position.x)
 				{
 					transform.position = new Vector3(Players.position.x, transform.position.y,transform.position.z);

@@ -219,7 +219,7 @@ public class MainGame : MonoBehaviour
 	/// </summary>
 	void BackGame()
 	{
-		if(Input.GetKey("escape"))
+		if(Input.GetKeyDown("escape"))
 		{
 			if(ispanelExit==false)
 			{
@@ -298,7 +298,7 @@ public class MainGame : MonoBehaviour
 			if (movenomals == false) 
 			{
 				RigCharacter.isKinematic = false;
-				Charecters.transform.Translate (Vector3.right * CharX * Time.fixedDeltaTime, Space.World);
+				Charecters.transform.Translate (Vector3.right * CharX * Time.deltaTime, Space.World);
 			}
 			// A dash needs both a full meter and a right swipe; it empties the meter, freezes Y
 			// and adds FastSpeed for about one second.
@@ -309,7 +309,7 @@ public class MainGame : MonoBehaviour
                 SliderManger.intanslider.reloadSilder ();
 				Players.Instan_players.KoongStaticAnimation ();
 				RigCharacter.constraints = RigidbodyConstraints2D.FreezePositionY;
-				Charecters.transform.Translate (Vector3.right * (CharX+FastSpeed) * Time.fixedDeltaTime, Space.World);
+				Charecters.transform.Translate (Vector3.right * (CharX+FastSpeed) * Time.deltaTime, Space.World);
 				timefast += Time.deltaTime;
 				if (timefast > 1) 
 				{

@@ -62,6 +62,7 @@ namespace UnityEngine
 			}
 			destroyed.Clear();
 			Input.touches = new Touch[0];
+			Input.escapeBefore = Input.escape;
 			Input.escape = false;
 		}
 		// OnTriggerEnter2D to both when either collider is a trigger, else OnCollisionEnter2D.

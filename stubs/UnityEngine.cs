@@ -152,11 +152,11 @@ namespace UnityEngine
 		public static int Range(int minInclusive, int maxExclusive) => random.Next(minInclusive, maxExclusive);
 	}
 
-	// Frames are 0.02 seconds long.
+	// Frames are 0.02 seconds long unless the host sets another length.
 	public static class Time
 	{
 		public static float fixedDeltaTime => 0.02f;
-		public static float deltaTime => fixedDeltaTime;
+		public static float deltaTime = fixedDeltaTime;
 	}
 
 	public static class Screen
@@ -188,13 +188,15 @@ namespace UnityEngine
 		public Vector2 position;
 	}
 
-	// The host sets the touches and the escape key for one frame.
+	// The host sets the touches and the escape key for one frame; a key held on from the frame
+	// before is not pressed down again.
 	public static class Input
 	{
 		public static Touch[] touches = new Touch[0];
 		public static bool escape;
+		internal static bool escapeBefore;
 		public static int touchCount => touches.Length;
-		public static bool GetKey(string name) => name == "escape" && escape;
+		public static bool GetKeyDown(string name) => name == "escape" && escape && !escapeBefore;
 		public static bool GetMouseButtonDown(int button) => Phase(button) == TouchPhase.Began;
 		public static bool GetMouseButton(int button) => Phase(button) < TouchPhase.Ended;
 		public static bool GetMouseButtonUp(int button) => Phase(button) >= TouchPhase.Ended;

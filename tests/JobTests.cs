@@ -79,6 +79,14 @@ public class JobTests : System.IDisposable
 		Assert.Equal(string.Empty + (Player.x - 2.5f), Game.Scoresisplainggame.text);
 		Do("wait 2");
 		Assert.Equal(3.1f, Game.CharX, 3);
+		// Frames of 0.01 s keep both speeds per second.
+		Time.deltaTime = 0.01f;
+		x = Player.x;
+		chaser = Game.BananaEnemy.transform.position.x;
+		Do("wait 1");
+		Time.deltaTime = Time.fixedDeltaTime;
+		Assert.InRange(Player.x - x, 3.0f, 3.2f);
+		Assert.InRange(Game.BananaEnemy.transform.position.x - chaser, 3.4f, 3.6f);
 	}
 
 	[Fact]
@@ -207,7 +215,7 @@ public class JobTests : System.IDisposable
 	[Fact]
 	public void EscapeTogglesTheExitPanelBeforePlayDuringPlayAndAfterALoss()
 	{
-		Assert.StartsWith("[PanelExit", Do("escape"));
+		Assert.StartsWith("[PanelExit", Do("escape 0.1"));
 		Assert.StartsWith("[PanelMenus", Do("escape"));
 		Do("play");
 		Assert.StartsWith("[PanelMainGame,PanelExit", Do("escape"));
