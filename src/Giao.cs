@@ -10,10 +10,10 @@ public class Giao : MonoBehaviour
     {
         anim = GetComponent<Animator>();
     }
-    public void OnTriggerEnter2D(Collider2D Gaioanim)
+    public void OnTriggerEnter2D(Collider2D other)
     {
         // Only colliders tagged MainCamera set the Giao trigger; other contacts do nothing.
-        if (Gaioanim.tag == "MainCamera")
+        if (other.tag == "MainCamera")
         {
             anim.SetTrigger("Giao");
         }

@@ -8,15 +8,15 @@ public class Pig : MonoBehaviour
 	public float Speed;
 	private bool TochPig;
 	private bool touchPlayer;
-	void OnTriggerEnter2D(Collider2D pig)
+	void OnTriggerEnter2D(Collider2D other)
 	{
-		if (pig.tag == "MainCamera") 
+		if (other.tag == "MainCamera") 
 		{
 			TochPig = true;
 			MainGame.Instan_mainGame.Soundpig (); 
 			Debug.Log ("pig");
 		}
-		if (pig.gameObject.tag == "Player") 
+		if (other.gameObject.tag == "Player") 
 		{
 			TochPig = false;
 		}

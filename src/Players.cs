@@ -23,43 +23,43 @@ public class Players : MonoBehaviour
 			Instan_players = this;
 		}
 	}
-	public void OnCollisionEnter2D(Collision2D Player)
+	public void OnCollisionEnter2D(Collision2D collision)
 	{
 		// Tag "Die" on a collision or trigger shows ads, the die animation and the game-over
 		// panel.
-		if (Player.gameObject.tag == "Die") 
+		if (collision.gameObject.tag == "Die") 
 		{
 			MainGame.Instan_mainGame.Showadsbool ();
 			KoongDieanimation ();
 			PanelGameOver.SetActive (true);
 			MainGame.Instan_mainGame.diegame ();
 		}
-		if (Player.gameObject.tag == "ground"&&isdie==false) 
+		if (collision.gameObject.tag == "ground"&&isdie==false) 
 		{
 			anim.SetTrigger ("Run");
 		}
 		// Tag "tone" ends the run without the die animation or an ad.
-		if (Player.gameObject.tag == "tone") 
+		if (collision.gameObject.tag == "tone") 
 		{
 			MainGame.Instan_mainGame.diegame ();
 			PanelGameOver.SetActive (true);
 		}
 	}
-	public void OnTriggerEnter2D(Collider2D play)
+	public void OnTriggerEnter2D(Collider2D other)
 	{
-		if(play.gameObject.tag=="Bananas")
+		if(other.gameObject.tag=="Bananas")
 		{
-			Destroy (play.gameObject);
+			Destroy (other.gameObject);
 			MainGame.Instan_mainGame.BananaFoodcall ();
 			SliderManger.intanslider.bananaslidercount ();
 		}
-		if(play.gameObject.tag=="BananasBoss")
+		if(other.gameObject.tag=="BananasBoss")
 		{
-			Destroy (play.gameObject);
+			Destroy (other.gameObject);
 			MainGame.Instan_mainGame.BananaFoodBoss ();
 			SliderManger.intanslider.bananasliderbooscount ();
 		}
-		if (play.gameObject.tag == "Die") 
+		if (other.gameObject.tag == "Die") 
 		{
 			MainGame.Instan_mainGame.Showadsbool ();
 			PanelGameOver.SetActive (true);

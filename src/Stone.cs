@@ -13,13 +13,13 @@ public class Stone : MonoBehaviour
 		Myrb = GetComponent<Rigidbody2D> ();
 		Myrb.isKinematic = true;
 	}
-	void OnTriggerEnter2D(Collider2D Stone)
+	void OnTriggerEnter2D(Collider2D other)
 	{
-		if (Stone.tag == "MainCamera") 
+		if (other.tag == "MainCamera") 
 		{
 			touchStone = true;
 		}
-		if (Stone.gameObject.tag == "Player") 
+		if (other.gameObject.tag == "Player") 
 		{
 			touchStone = false;
 			Myrb.isKinematic = true;
