@@ -22,10 +22,9 @@ public class BackgroundScale : MonoBehaviour
 		// be picked.
 		_indexGround = Random.Range (0,backgroundgame.Length);
 		Sp.sprite = backgroundgame [_indexGround];
-		SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer> ();
 		Vector3 tempScale = transform.localScale;
-		float height = spriteRenderer.bounds.size.y;   
-		float widht = spriteRenderer.bounds.size.x;         
+		float height = Sp.bounds.size.y;   
+		float widht = Sp.bounds.size.x;         
 
 		float worldScreenHeigth = Camera.main.orthographicSize * 2f;
 		// World width follows the aspect ratio: size 5 gives height 10, and at 1920x1080 the width

@@ -470,7 +470,7 @@ public class MainGame : MonoBehaviour
 					PlayerPrefs.SetInt(banana,countbanana);
 					PlayerPrefs.Save ();
 					showbanana.transform.localScale = new Vector3 (1,1, 1);
-					showbanana.text = string.Empty + PlayerPrefs.GetInt (banana); ;
+					showbanana.text = string.Empty + PlayerPrefs.GetInt (banana);
 					dembanana = true;
 					imagerReturngame.SetActive (true);
 					showbanaanimation = false;
