@@ -4,11 +4,11 @@ using UnityEngine;
 
 // The start: does the engine's part for scene "MainMenu" and plays the commands read from standard
 // input, one a line, printing after each one line of what a player would see.
-global::Start.Boot(System.Environment.GetEnvironmentVariable("RUNNER_PREFS") ?? "playerprefs.txt");
-System.Console.WriteLine(global::Start.Line());
+Start.Boot(System.Environment.GetEnvironmentVariable("RUNNER_PREFS") ?? "playerprefs.txt");
+System.Console.WriteLine(Start.Line());
 for (string command; !Engine.quit && (command = System.Console.ReadLine()) != null;)
 {
-	System.Console.WriteLine(global::Start.Do(command));
+	System.Console.WriteLine(Start.Do(command));
 }
 
 public static class Start
